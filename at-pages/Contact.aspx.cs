@@ -38,8 +38,6 @@ public partial class at_pages_Contact : System.Web.UI.Page
             lblResponse.InnerText = "";
 
             SmtpClient SmtpServer = new SmtpClient();
-            SmtpServer.Host = "smtp.gmail.com";
-            SmtpServer.EnableSsl = true;
             SmtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
             SmtpServer.Credentials = new NetworkCredential("webmaster.sender", "<smtp-password>");
 

@@ -89,8 +89,6 @@ public partial class at_pages_Reservation : System.Web.UI.Page
         try
         {
             SmtpClient SmtpServer = new SmtpClient();
-            SmtpServer.Host = "smtp.gmail.com";
-            SmtpServer.EnableSsl = true;
             SmtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
             SmtpServer.Credentials = new NetworkCredential("webmaster.sender", "<smtp-password>");
 
