@@ -28,9 +28,10 @@ namespace AjaxControlToolkit
     {
         protected override void Extend(TextBox target)
         {
-            // Mono renders no type for TextMode Date; the attribute then gives the one type.
+            // Mono renders neither type nor value for TextMode Date; the attributes give them once.
             target.TextMode = TextBoxMode.Date;
             target.Attributes["type"] = "date";
+            target.Attributes["value"] = target.Text;
         }
     }
 
