@@ -37,11 +37,11 @@ public partial class at_pages_Contact : System.Web.UI.Page
             // failed send.
             lblResponse.InnerText = "";
 
-            SmtpClient SmtpServer = new SmtpClient();
+            using SmtpClient SmtpServer = new SmtpClient();
             SmtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
             SmtpServer.Credentials = new NetworkCredential("webmaster.sender", "<smtp-password>");
 
-            MailMessage mail = new MailMessage();
+            using MailMessage mail = new MailMessage();
             mail.From = new MailAddress("webmaster.sender@mail.example", "Webmaster");
             mail.To.Add(new MailAddress("reservations@hotel.example"));
             

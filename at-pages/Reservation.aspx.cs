@@ -88,11 +88,11 @@ public partial class at_pages_Reservation : System.Web.UI.Page
 
         try
         {
-            SmtpClient SmtpServer = new SmtpClient();
+            using SmtpClient SmtpServer = new SmtpClient();
             SmtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
             SmtpServer.Credentials = new NetworkCredential("webmaster.sender", "<smtp-password>");
 
-            MailMessage mail = new MailMessage();
+            using MailMessage mail = new MailMessage();
             mail.From = new MailAddress("webmaster.sender@mail.example", "Webmaster");
             mail.To.Add(new MailAddress("reservations@hotel.example"));
 
