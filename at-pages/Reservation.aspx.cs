@@ -141,28 +141,28 @@ public partial class at_pages_Reservation : System.Web.UI.Page
     /// </summary>
     protected void ddlLoc_SelectedIndexChanged(object sender, EventArgs e)
     {
-        int ExtendedConcertLocatedIndex;
-        ExtendedConcertLocatedIndex = ddlLoc.SelectedIndex;
+        int LocSelectedIndex;
+        LocSelectedIndex = ddlLoc.SelectedIndex;
 
 
         // Choosing the prompt again (index 0) leaves the previous hotel list in place.
-        if (ExtendedConcertLocatedIndex > 0)
+        if (LocSelectedIndex > 0)
         {
-            if (ExtendedConcertLocatedIndex == 1)
+            if (LocSelectedIndex == 1)
             {
                 ddlHotels.Items.Clear();
                 ddlHotels.Items.Add(new ListItem("---Select---", "---Select---"));
                 ddlHotels.Items.Add(new ListItem("Hotel Riverside", "Hotel Riverside"));
                 ddlHotels.Items.Add(new ListItem("Hotel Hillcrest", "Hotel Hillcrest"));
             }
-            else if (ExtendedConcertLocatedIndex == 2)
+            else if (LocSelectedIndex == 2)
             {
                 ddlHotels.Items.Clear();
                 ddlHotels.Items.Add(new ListItem("---Select---", "---Select---"));
                 ddlHotels.Items.Add(new ListItem("Hotel Summit Regency", "Hotel Summit Regency"));
 
             }
-            else if (ExtendedConcertLocatedIndex == 3)
+            else if (LocSelectedIndex == 3)
             {
                 ddlHotels.Items.Clear();
                 ddlHotels.Items.Add(new ListItem("---Select---", "---Select---"));
