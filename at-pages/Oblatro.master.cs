@@ -11,7 +11,7 @@ public class at_pages_Oblatro : System.Web.UI.MasterPage {
     protected System.Web.Profile.DefaultProfile Profile {
         get {
             // Throws InvalidCastException when the configured profile is not a DefaultProfile.
-            return (System.Web.Profile.DefaultProfile)(object)this.Context.Profile;
+            return (System.Web.Profile.DefaultProfile)this.Context.Profile;
         }
     }
     protected System.Web.HttpApplication ApplicationInstance {
