@@ -17,10 +17,9 @@ public class outlook_Outlook : System.Web.UI.MasterPage
     protected HtmlForm form1;
 
     /// <summary>
-    /// The cast throws InvalidCastException if the configured profile is not a DefaultProfile, and
-    /// "new" hides the base member so pages see the typed profile.
+    /// The cast throws InvalidCastException if the configured profile is not a DefaultProfile.
     /// </summary>
-    protected new DefaultProfile Profile
+    protected DefaultProfile Profile
     {
         get { return (DefaultProfile)Context.Profile; }
     }
