@@ -74,7 +74,7 @@ public partial class at_pages_Contact : System.Web.UI.Page
             lblResponse.Attributes.CssStyle.Add("color", "#009900");
             lblResponse.InnerText = "Information sent successfully !";
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             lblResponse.Attributes.CssStyle.Add("color", "#ff0000");
             lblResponse.InnerText = "Error in sending information ! ";

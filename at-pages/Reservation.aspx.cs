@@ -129,7 +129,7 @@ public partial class at_pages_Reservation : System.Web.UI.Page
             // skips it, so no booking tab opens without an emailed enquiry.
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "openlink", "window.open('" + URL + "','_blank')", true);
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             lblResponse.InnerText = "Error in communication !";
         }
